@@ -1,0 +1,166 @@
+using UnityEngine;
+
+/// <summary>
+/// Chases the player's fish each physics step; the yellow state and the freeze both count down once
+/// per second on static timers shared by every instance.
+/// </summary>
+public class sharkmove : MonoBehaviour
+{
+    public static float max = 8f;
+    public static float minimum = 4.5f;
+    public static float caruntspeed = 2f;
+    public static float timer = 4f;
+
+
+
+    SpriteRenderer amg;
+    public Sprite shark;
+    public Sprite sharkmouth;
+    float pos;
+    public static bool sharkisyalow;
+    Rigidbody2D move;
+    Transform follow;
+    float def;
+    float def2;
+    bool timestart;
+    public static float freezetimer = 4f;
+    public static bool swich = true;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+
+        follow = FindObjectOfType<moveplyer>().transform;
+        pos = Screen.width / 2;
+        amg = GetComponent<SpriteRenderer>();
+        move = GetComponent<Rigidbody2D>();
+        move.gravityScale = 0;
+        InvokeRepeating("time", 1, 1);
+        InvokeRepeating("ftime", 1, 1);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (follow == null)
+        {
+            return;
+        }
+        // Freeze ends once the shared countdown reaches zero, even if another script set the flag.
+        if (freezetimer <= 0)
+        {
+            freezecontrol.freezeshark = false;
+        }
+        if (freezecontrol.freezeshark)
+        {
+            move.constraints = RigidbodyConstraints2D.FreezeRotation | RigidbodyConstraints2D.FreezePositionX | RigidbodyConstraints2D.FreezePositionY;
+        }
+        else if (!freezecontrol.freezeshark)
+        {
+            move.constraints = RigidbodyConstraints2D.None;
+        }
+        // The timer keeps going negative after this, so the reset reapplies every frame until a
+        // catch sets it back to 4.
+        if (timer <= 0)
+        {
+            amg.color = Color.white;
+            sharkisyalow = false;
+        }
+        // Absolute distance per axis; the mouth opens only when both gaps are at most 3 units,
+        // e.g. dx 2.5 and dy 1 opens it.
+        if (follow.position.x >= transform.position.x)
+        {
+            def = follow.position.x - transform.position.x;
+
+        }
+        else
+        {
+
+            def = transform.position.x - follow.position.x;
+
+        }
+        if (follow.position.y >= transform.position.y)
+        {
+            def2 = follow.position.y - transform.position.y;
+
+        }
+        else
+        {
+
+            def2 = transform.position.y - follow.position.y;
+
+        }
+        if (def <= 3 && def2 <= 3)
+        {
+            amg.sprite = sharkmouth;
+
+        }
+        else
+        {
+
+            amg.sprite = shark;
+
+        }
+        // Facing follows the pointer against the screen's middle, not the chase direction.
+        if (pos <= Input.mousePosition.x)
+        {
+            amg.flipX = false;
+        }
+        else
+        {
+
+            amg.flipX = true;
+
+        }
+    }
+    void FixedUpdate()
+    {
+        if (follow == null)
+        {
+            return;
+        }
+        // Clamps the shared speed into 4.5..8, so the starting value of 2 becomes 4.5 on the first
+        // step.
+        caruntspeed = Mathf.Clamp(caruntspeed, minimum, max);
+        float angle = Mathf.Atan2(follow.position.y - transform.position.y, follow.position.x - transform.position.x) * Mathf.Rad2Deg;
+
+        var zero = transform.eulerAngles;
+        // Minus 90 turns the sprite's up axis toward the target, so moving along transform.up
+        // heads straight at it.
+        zero.z = angle - 90;
+        transform.eulerAngles = zero;
+        move.MovePosition(transform.position +
+             transform.up * caruntspeed * Time.fixedDeltaTime);
+
+    }
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.gameObject.name == "eatfish(Clone)")
+        {
+            sharkisyalow = true;
+            timer = 4;
+            amg.color = Color.yellow;
+
+        }
+    }
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (col.gameObject.name == "clow" && killplyer.fishisyalow)
+        {
+
+            // Losing the target stops both Update and FixedUpdate, and gravity lets the body sink.
+            move.gravityScale = 1;
+            follow = null;
+        }
+
+    }
+    void time()
+    {
+        timer -= 1;
+    }
+    void ftime()
+    {
+        freezetimer -= 1;
+    }
+}
