@@ -87,6 +87,11 @@ namespace UnityEngine
     {
         static System.Random rng = new System.Random();
 
+        public static void InitState(int seed)
+        {
+            rng = new System.Random(seed);
+        }
+
         // The maximum is excluded.
         public static int Range(int min, int max)
         {
