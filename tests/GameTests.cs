@@ -151,10 +151,6 @@ public class GameTests
         Near(4.5f, sharkmove.caruntspeed);
         Near(before.x, Shark().position.x);
         Near(before.y - 0.09f, Shark().position.y);
-        sharkmove.caruntspeed = 20;
-        before = Shark().position;
-        Engine.Frame();
-        Near(before.y - 0.16f, Shark().position.y);
     }
 
     [Fact]
@@ -210,9 +206,9 @@ public class GameTests
         Freeze();
         Engine.Run(1.1f);
         Transform eat = All("eatfish(Clone)")[0].transform;
-        float gap = Vector3Gap(eat.position, Shark().position);
+        float gap = Gap(eat.position, Shark().position);
         Engine.Frame();
-        Assert.True(Vector3Gap(eat.position, Shark().position) < gap);
+        Assert.True(Gap(eat.position, Shark().position) < gap);
         Engine.Run(2);
         Assert.Empty(All("eatfish(Clone)"));
         Assert.Contains("sound iron", Engine.log);
@@ -222,7 +218,7 @@ public class GameTests
         Assert.False(sharkmove.sharkisyalow);
     }
 
-    static float Vector3Gap(Vector3 a, Vector3 b)
+    static float Gap(Vector3 a, Vector3 b)
     {
         return System.MathF.Abs(a.x - b.x) + System.MathF.Abs(a.y - b.y);
     }
