@@ -110,12 +110,9 @@ namespace UnityEngine
 
         static void Broadcast(string message)
         {
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (GameObject g in Live())
             {
-                if (b.started)
-                {
-                    Call(b, message, null);
-                }
+                Send(g, message, null);
             }
         }
 
