@@ -18,9 +18,10 @@ public class Eatmove : MonoBehaviour
     }
     void Update()
     {
+        // The shark was caught or left the field: swim at the one that replaced it.
         if (player == null)
         {
-            return;
+            player = FindObjectOfType<sharkmove>().transform;
         }
         var move = player.position;
         float angleplayer = Mathf.Atan2(move.y - transform.position.y, player.position.x - transform.position.x);

@@ -24,6 +24,11 @@ public class Trawlmove : MonoBehaviour
     }
     void FixedUpdate()
     {
+        // Another net took its shark: an empty net chases the shark that replaced it.
+        if (follow == null && amg.sprite != inside)
+        {
+            follow = FindObjectOfType<sharkmove>().transform;
+        }
         if (follow == null)
         {
             return;

@@ -159,12 +159,16 @@ public class ground : MonoBehaviour
 
 
                 }
-                if (score == 50)
+                // InvokeRepeating keeps the rate it started with, so the enemy and freeze spawns
+                // are started again at the new rates, once.
+                if (score == 50 && timetostrong != 15)
                 {
                     timetofreeze = 30;
                     timetostrong = 15;
-
-
+                    CancelInvoke("groundfarm");
+                    CancelInvoke("sharkfreeze");
+                    InvokeRepeating("groundfarm", timetostrong, timetostrong);
+                    InvokeRepeating("sharkfreeze", timetofreeze, timetofreeze);
                 }
             }
             // The trail stays between 1 and 15 bait, well inside the 200 slots of compared.

@@ -15,6 +15,11 @@ public class moveplyer : MonoBehaviour
 
     void Update()
     {
+        // With no finger down there is no touch 0 to read.
+        if (Input.touchCount == 0)
+        {
+            return;
+        }
         pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 
             // A zero-direction raycast only tests what lies under the touch point.

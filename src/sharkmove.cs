@@ -155,12 +155,19 @@ public class sharkmove : MonoBehaviour
         }
 
     }
+    // The timers are shared, so only the first live shark counts them down.
     void time()
     {
-        timer -= 1;
+        if (FindObjectOfType<sharkmove>() == this)
+        {
+            timer -= 1;
+        }
     }
     void ftime()
     {
-        freezetimer -= 1;
+        if (FindObjectOfType<sharkmove>() == this)
+        {
+            freezetimer -= 1;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -120,6 +121,10 @@ public class GameTests
         Touch(new Vector3(-1, -1, 0));
         Engine.Run(0.1f);
         Near(1, Claw().position.x);
+        // With no finger down there is no touch to read.
+        Input.Lift();
+        Engine.Frame();
+        typeof(moveplyer).GetMethod("Update", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Claw().GetComponent<moveplyer>(), null);
     }
 
     [Fact]
@@ -205,6 +210,9 @@ public class GameTests
         Load(1);
         Freeze();
         Engine.Run(1.1f);
+        // The shark leaves the field: the eatfish swims at the one that replaces it.
+        Shark().position = new Vector3(5, 0, 0);
+        Engine.Frame();
         Transform eat = All("eatfish(Clone)")[0].transform;
         float gap = Gap(eat.position, Shark().position);
         Engine.Frame();
@@ -317,13 +325,16 @@ public class GameTests
         Freeze();
         PlayerPrefs.SetInt("yes", 0);
         pointmove.tw = true;
-        Engine.Run(1);
-        Assert.Equal(1, ground.score);
-        Assert.Equal(1, PlayerPrefs.GetInt("yes"));
+        Engine.Run(0.1f);
+        // A second net, whose shark the first one takes, chases the shark that replaced it.
+        pointmove.tw = true;
+        Engine.Run(0.9f);
+        Assert.Equal(2, ground.score);
+        Assert.Equal(2, PlayerPrefs.GetInt("yes"));
         Assert.True(Trawlmove.newscour);
         Assert.Contains("sound caught2", Engine.log);
         Assert.Single(All("shark2(Clone)"));
-        Near(4.7f, sharkmove.caruntspeed);
+        Near(4.9f, sharkmove.caruntspeed);
         GameObject net = All("trawl(Clone)")[0];
         Assert.Equal("inside", net.GetComponent<SpriteRenderer>().sprite.name);
         float y = net.transform.position.y;
@@ -349,6 +360,8 @@ public class GameTests
     public void FreezePickupHoldsEverySharkUntilItsTimerEnds()
     {
         Load(1);
+        // The sharks share the freeze timer, so a second one must not make it run faster.
+        Object.Instantiate(Object.FindObjectOfType<ground>().sharkp).transform.position = new Vector3(-2, 4, 0);
         Engine.Run(0.5f);
         GameObject pickup = Object.Instantiate(Object.FindObjectOfType<ground>().fishfreeze);
         pickup.transform.position = Claw().position;
@@ -401,6 +414,7 @@ public class GameTests
     [InlineData(20, 8f)]
     [InlineData(30, 10f)]
     [InlineData(40, 12f)]
+    [InlineData(50, 8f)]
     public void MilestonesResetTheTrailAndRaiseTheTopSpeed(int score, float max)
     {
         Load(1);
@@ -411,6 +425,9 @@ public class GameTests
         Assert.Equal(3, ground.trawlnumber);
         Assert.Equal(4, All("pointfishing(Clone)").Count);
         Assert.Equal(max, sharkmove.max);
+        // From 50 the eatfish come every 15 s instead of every 30.
+        Engine.Run(15);
+        Assert.Equal(score == 50, All("eatfish(Clone)").Count > 0);
     }
 
     [Fact]

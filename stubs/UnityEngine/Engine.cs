@@ -74,6 +74,17 @@ namespace UnityEngine
             repeating.Add(r);
         }
 
+        internal static void Cancel(MonoBehaviour behaviour, string method)
+        {
+            for (int i = repeating.Count - 1; i >= 0; i--)
+            {
+                if (repeating[i].behaviour == behaviour && repeating[i].method == method)
+                {
+                    repeating.RemoveAt(i);
+                }
+            }
+        }
+
         // Sends a message to each started behaviour of the object.
         internal static void Send(GameObject g, string message, object arg)
         {

@@ -61,6 +61,11 @@ namespace UnityEngine
         static bool held;
         static Collider2D dragged;
 
+        public static int touchCount
+        {
+            get { return touching ? 1 : 0; }
+        }
+
         // Throws while no finger is down, as the engine does.
         public static Touch GetTouch(int index)
         {

@@ -151,6 +151,11 @@ namespace UnityEngine
             Engine.Repeat(this, methodName, time, repeatRate);
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Engine.Cancel(this, methodName);
+        }
+
         public static void print(object message)
         {
             Engine.Log(message.ToString());
