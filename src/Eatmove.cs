@@ -7,13 +7,13 @@ public class Eatmove : MonoBehaviour
 {
     Transform player;                                
     Rigidbody2D rb;
-    SpriteRenderer amg;
+    SpriteRenderer spriterenderer;
     void Start()
     {
-        amg = GetComponent<SpriteRenderer>();
+        spriterenderer = GetComponent<SpriteRenderer>();
         player = FindObjectOfType<sharkmove>().transform;
         rb = GetComponent<Rigidbody2D>();
-       amg.color = Color.yellow;
+       spriterenderer.color = Color.yellow;
 
     }
     void Update()

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Trawlmove : MonoBehaviour
 {
     public static bool more;
-    SpriteRenderer amg;
+    SpriteRenderer spriterenderer;
     public Sprite inside;
     Rigidbody2D ed;
     public float speed = -5;
@@ -16,7 +16,7 @@ public class Trawlmove : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        amg = GetComponent<SpriteRenderer>();
+        spriterenderer = GetComponent<SpriteRenderer>();
         ed = GetComponent<Rigidbody2D>();
 
         follow = FindObjectOfType<sharkmove>().transform;
@@ -25,7 +25,7 @@ public class Trawlmove : MonoBehaviour
     void FixedUpdate()
     {
         // Another net took its shark: an empty net chases the shark that replaced it.
-        if (follow == null && amg.sprite != inside)
+        if (follow == null && spriterenderer.sprite != inside)
         {
             follow = FindObjectOfType<sharkmove>().transform;
         }
@@ -61,7 +61,7 @@ public class Trawlmove : MonoBehaviour
             else
             {
                 AudioSource.PlayClipAtPoint(caught2, transform.position);
-                amg.sprite = inside;
+                spriterenderer.sprite = inside;
                 transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
                 ed.gravityScale = 1;

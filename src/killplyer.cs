@@ -8,11 +8,11 @@ public class killplyer : MonoBehaviour
     public AudioClip eatfigh;
     public AudioClip missileonmay;
     public AudioClip[] missile;
-    SpriteRenderer amg;
+    SpriteRenderer spriterenderer;
     // Start is called before the first frame update
     void Start()
     {
-        amg = GetComponent<SpriteRenderer>();
+        spriterenderer = GetComponent<SpriteRenderer>();
         // The timer ticks down once per second, so it counts whole seconds.
         InvokeRepeating("time", 1, 1);
 }
@@ -23,7 +23,7 @@ public class killplyer : MonoBehaviour
         // Immunity ends once timer reaches 0, and only "<= 0" is checked.
         if (timer <= 0)
         {
-            amg.color = Color.white;
+            spriterenderer.color = Color.white;
             fishisyalow = false;
         }
         if (pointmove.tw) {
@@ -58,7 +58,7 @@ public class killplyer : MonoBehaviour
             // Four ticks of time() give about 4 s of immunity, and a new pickup restarts the
             // count.
             timer = 4;
-            amg.color = Color.yellow;
+            spriterenderer.color = Color.yellow;
         }
 
     }

@@ -13,7 +13,7 @@ public class sharkmove : MonoBehaviour
 
 
 
-    SpriteRenderer amg;
+    SpriteRenderer spriterenderer;
     public Sprite shark;
     public Sprite sharkmouth;
     float pos;
@@ -33,7 +33,7 @@ public class sharkmove : MonoBehaviour
 
         follow = FindObjectOfType<moveplyer>().transform;
         pos = Screen.width / 2;
-        amg = GetComponent<SpriteRenderer>();
+        spriterenderer = GetComponent<SpriteRenderer>();
         move = GetComponent<Rigidbody2D>();
         move.gravityScale = 0;
         InvokeRepeating("time", 1, 1);
@@ -64,7 +64,7 @@ public class sharkmove : MonoBehaviour
         // catch sets it back to 4.
         if (timer <= 0)
         {
-            amg.color = Color.white;
+            spriterenderer.color = Color.white;
             sharkisyalow = false;
         }
         // Absolute distance per axis; the mouth opens only when both gaps are at most 3 units,
@@ -93,24 +93,24 @@ public class sharkmove : MonoBehaviour
         }
         if (def <= 3 && def2 <= 3)
         {
-            amg.sprite = sharkmouth;
+            spriterenderer.sprite = sharkmouth;
 
         }
         else
         {
 
-            amg.sprite = shark;
+            spriterenderer.sprite = shark;
 
         }
         // Facing follows the pointer against the screen's middle, not the chase direction.
         if (pos <= Input.mousePosition.x)
         {
-            amg.flipX = false;
+            spriterenderer.flipX = false;
         }
         else
         {
 
-            amg.flipX = true;
+            spriterenderer.flipX = true;
 
         }
     }
@@ -140,7 +140,7 @@ public class sharkmove : MonoBehaviour
         {
             sharkisyalow = true;
             timer = 4;
-            amg.color = Color.yellow;
+            spriterenderer.color = Color.yellow;
 
         }
     }
