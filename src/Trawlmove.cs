@@ -5,7 +5,7 @@ public class Trawlmove : MonoBehaviour
     public static bool more;
     SpriteRenderer spriterenderer;
     public Sprite inside;
-    Rigidbody2D ed;
+    Rigidbody2D rb;
     public float speed = -5;
     float caruntspeed = 15;
     Transform follow;
@@ -17,7 +17,7 @@ public class Trawlmove : MonoBehaviour
     void Start()
     {
         spriterenderer = GetComponent<SpriteRenderer>();
-        ed = GetComponent<Rigidbody2D>();
+        rb = GetComponent<Rigidbody2D>();
 
         follow = FindObjectOfType<sharkmove>().transform;
 
@@ -39,7 +39,7 @@ public class Trawlmove : MonoBehaviour
         var zero = transform.eulerAngles;
         zero.z = angle - 90;
         transform.eulerAngles = zero;
-        ed.MovePosition(transform.position +
+        rb.MovePosition(transform.position +
              transform.up * caruntspeed * Time.fixedDeltaTime);
 
     }
@@ -52,7 +52,7 @@ public class Trawlmove : MonoBehaviour
             // A yellow shark breaks the net instead of being caught.
             if (sharkmove.sharkisyalow)
             {
-                ed.gravityScale = 1;
+                rb.gravityScale = 1;
 
                 speed = 0;
                 Destroy(gameObject);
@@ -64,7 +64,7 @@ public class Trawlmove : MonoBehaviour
                 spriterenderer.sprite = inside;
                 transform.localScale = new Vector3(0.5f, 0.5f, 1);
 
-                ed.gravityScale = 1;
+                rb.gravityScale = 1;
                 ground.score += 1;
 
                 // Speeds play up for scores 20 to 39 and from 50 on; 40 to 49 gets no increase.
