@@ -36,9 +36,9 @@ public class Trawlmove : MonoBehaviour
 
         float angle = Mathf.Atan2(follow.position.y - transform.position.y, follow.position.x - transform.position.x) * Mathf.Rad2Deg;
 
-        var zero = transform.eulerAngles;
-        zero.z = angle - 90;
-        transform.eulerAngles = zero;
+        var rotation = transform.eulerAngles;
+        rotation.z = angle - 90;
+        transform.eulerAngles = rotation;
         rb.MovePosition(transform.position +
              transform.up * caruntspeed * Time.fixedDeltaTime);
 

@@ -125,11 +125,11 @@ public class sharkmove : MonoBehaviour
         caruntspeed = Mathf.Clamp(caruntspeed, minimum, max);
         float angle = Mathf.Atan2(follow.position.y - transform.position.y, follow.position.x - transform.position.x) * Mathf.Rad2Deg;
 
-        var zero = transform.eulerAngles;
+        var rotation = transform.eulerAngles;
         // Minus 90 turns the sprite's up axis toward the target, so moving along transform.up
         // heads straight at it.
-        zero.z = angle - 90;
-        transform.eulerAngles = zero;
+        rotation.z = angle - 90;
+        transform.eulerAngles = rotation;
         move.MovePosition(transform.position +
              transform.up * caruntspeed * Time.fixedDeltaTime);
 
