@@ -13,7 +13,7 @@ public class moveprefab : MonoBehaviour
     Rigidbody2D move;
    public static float caruntspeed;
     Transform follow;
-    float def, def2;
+    float dx, dy;
     public Camera cam;
     public Transform cameraposition;
     private Vector3 camerpositionedited;
@@ -67,22 +67,22 @@ public class moveprefab : MonoBehaviour
             // From 40 to 49 speed is at least 8.
             caruntspeed = Mathf.Clamp(caruntspeed, 8f, 13f);
 
-            // Def and def2 hold the absolute distances to the player on x and y.
+            // Dx and dy hold the absolute distances to the player on x and y.
             if (follow.position.x >= transform.position.x)
             {
-                def = follow.position.x - transform.position.x;
+                dx = follow.position.x - transform.position.x;
             }
             else
             {
-                def = transform.position.x - follow.position.x;
+                dx = transform.position.x - follow.position.x;
             }
             if (follow.position.y >= transform.position.y)
             {
-                def2 = follow.position.y - transform.position.y;
+                dy = follow.position.y - transform.position.y;
             }
             else
             {
-                def2 = transform.position.y - follow.position.y;
+                dy = transform.position.y - follow.position.y;
             }
             float angleplayer = Mathf.Atan2(follow.position.y - transform.position.y, follow.position.x - transform.position.x);
             float angle = angleplayer * Mathf.Rad2Deg;
@@ -93,7 +93,7 @@ public class moveprefab : MonoBehaviour
             transform.rotation = Quaternion.Euler(RotationVector);
             // The reach is a square box, not a circle. For example, dx 5 and dy 6 are in range,
             // and dx 8 is not.
-            if (def <= distance && def2 <= distance) { 
+            if (dx <= distance && dy <= distance) { 
                 {
                 move.MovePosition(transform.position + transform.up * caruntspeed * Time.fixedDeltaTime);
             

@@ -20,8 +20,8 @@ public class sharkmove : MonoBehaviour
     public static bool sharkisyalow;
     Rigidbody2D move;
     Transform follow;
-    float def;
-    float def2;
+    float dx;
+    float dy;
     bool timestart;
     public static float freezetimer = 4f;
     public static bool swich = true;
@@ -71,27 +71,27 @@ public class sharkmove : MonoBehaviour
         // e.g. dx 2.5 and dy 1 opens it.
         if (follow.position.x >= transform.position.x)
         {
-            def = follow.position.x - transform.position.x;
+            dx = follow.position.x - transform.position.x;
 
         }
         else
         {
 
-            def = transform.position.x - follow.position.x;
+            dx = transform.position.x - follow.position.x;
 
         }
         if (follow.position.y >= transform.position.y)
         {
-            def2 = follow.position.y - transform.position.y;
+            dy = follow.position.y - transform.position.y;
 
         }
         else
         {
 
-            def2 = transform.position.y - follow.position.y;
+            dy = transform.position.y - follow.position.y;
 
         }
-        if (def <= 3 && def2 <= 3)
+        if (dx <= 3 && dy <= 3)
         {
             spriterenderer.sprite = sharkmouth;
 
