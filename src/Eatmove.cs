@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class Eatmove : MonoBehaviour
 {
-    Transform player;                                
+    Transform shark;                                
     Rigidbody2D rb;
     SpriteRenderer spriterenderer;
     void Start()
     {
         spriterenderer = GetComponent<SpriteRenderer>();
-        player = FindObjectOfType<sharkmove>().transform;
+        shark = FindObjectOfType<sharkmove>().transform;
         rb = GetComponent<Rigidbody2D>();
        spriterenderer.color = Color.yellow;
 
@@ -19,14 +19,11 @@ public class Eatmove : MonoBehaviour
     void Update()
     {
         // The shark was caught or left the field: swim at the one that replaced it.
-        if (player == null)
+        if (shark == null)
         {
-            player = FindObjectOfType<sharkmove>().transform;
+            shark = FindObjectOfType<sharkmove>().transform;
         }
-        var move = player.position;
-        float angleplayer = Mathf.Atan2(move.y - transform.position.y, player.position.x - transform.position.x);
-
-        float angle = angleplayer * Mathf.Rad2Deg;
+        float angle = Mathf.Atan2(shark.position.y - transform.position.y, shark.position.x - transform.position.x) * Mathf.Rad2Deg;
         Vector3 RotationVector = transform.rotation.eulerAngles;
         // Subtracting 90 makes transform.up point at the target, because FixedUpdate moves along
         // transform.up.
