@@ -16,7 +16,7 @@ public class sharkmove : MonoBehaviour
     SpriteRenderer spriterenderer;
     public Sprite shark;
     public Sprite sharkmouth;
-    float pos;
+    float screenmiddle;
     public static bool sharkisyalow;
     Rigidbody2D move;
     Transform follow;
@@ -32,7 +32,7 @@ public class sharkmove : MonoBehaviour
 
 
         follow = FindObjectOfType<moveplyer>().transform;
-        pos = Screen.width / 2;
+        screenmiddle = Screen.width / 2;
         spriterenderer = GetComponent<SpriteRenderer>();
         move = GetComponent<Rigidbody2D>();
         move.gravityScale = 0;
@@ -103,7 +103,7 @@ public class sharkmove : MonoBehaviour
 
         }
         // Facing follows the pointer against the screen's middle, not the chase direction.
-        if (pos <= Input.mousePosition.x)
+        if (screenmiddle <= Input.mousePosition.x)
         {
             spriterenderer.flipX = false;
         }
