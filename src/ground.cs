@@ -257,16 +257,16 @@ public class ground : MonoBehaviour
     {
         // Gives 4 or 5, so sharkpos needs at least 6 entries.
         int random = Random.Range(4, 6);
-        GameObject sharkes = Instantiate(fishfreeze);
-        sharkes.transform.position = sharkpos[random].position;
+        GameObject freeze = Instantiate(fishfreeze);
+        freeze.transform.position = sharkpos[random].position;
 
     }
     void groundfarm()
     {
         // Gives 0 to 3, so pos needs at least 4 entries.
         int random = Random.Range(0, 4);
-        GameObject sharkes = Instantiate(enemie);
-        sharkes.transform.position = pos[random].position;
+        GameObject enemy = Instantiate(enemie);
+        enemy.transform.position = pos[random].position;
     }
     void OnGUI()
     {

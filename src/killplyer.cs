@@ -69,8 +69,8 @@ public class killplyer : MonoBehaviour
     void trawl()
     {
         
-        GameObject fishprefab = Instantiate(trawlfishing);
-        fishprefab.transform.position = new Vector3(3, 5, 0);
+        GameObject net = Instantiate(trawlfishing);
+        net.transform.position = new Vector3(3, 5, 0);
         AudioSource.PlayClipAtPoint(missileonmay, transform.position);
         // The int Random.Range gives 0 to 29, so missile needs 30 slots. An empty slot skips the
         // second clip.
