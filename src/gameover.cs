@@ -22,8 +22,8 @@ public class gameover : MonoBehaviour
         {
             // The int Random.Range excludes 10, so gameisover needs at least 10 clips (indices 0
             // to 9).
-            int rendom = Random.Range(0, 10);
-            AudioSource.PlayClipAtPoint(gameisover[rendom], transform.position);
+            int random = Random.Range(0, 10);
+            AudioSource.PlayClipAtPoint(gameisover[random], transform.position);
             
         }
         // Static fields keep their values across scene loads, so the game's shared state is reset
